@@ -3,7 +3,9 @@
  * program through its window.
  */
 using System;
+using System.Threading;
 using System.Windows.Forms;
+using Xunit;
 
 namespace MangaZip.Tests
 {
@@ -23,6 +25,20 @@ namespace MangaZip.Tests
             form.Show();
             Application.DoEvents();
             return form;
+        }
+
+        // Clicks Convert and pumps the window until the task view's button reads Back.
+        public static void Convert(MainForm form)
+        {
+            form.Find<Button>("btnConvert").PerformClick();
+            var button = form.Find<Button>("btnCancel");
+            var until = DateTime.Now.AddSeconds(60);
+            while (button.Text != "Back")
+            {
+                Assert.True(DateTime.Now < until, "the conversion did not end");
+                Application.DoEvents();
+                Thread.Sleep(10);
+            }
         }
 
         public static T Find<T>(this Control form, string name) where T : Control
