@@ -540,6 +540,12 @@ namespace MangaZip
 				});
 			}
 			catch (ThreadAbortException) { }
+			catch (Exception ex) when (ex.InnerException is ThreadAbortException)
+			{
+				// Mono's Parallel.ForEach hands the abort of Cancel on wrapped in another exception
+				// and ends the abort there, so the thread leaves here as the abort would have.
+				return;
+			}
 
 			SetProgressVal(0);
 			lstTask.Invalidate();
@@ -850,7 +856,16 @@ namespace MangaZip
 
 		void OnClickFanbox(object sender, EventArgs e)
 		{
-			Process.Start("https://support.example/creator");
+			// Mono's shell execute does not hand a URL on to the desktop's handler, so off Windows
+			// the page goes to xdg-open directly.
+			if (Environment.OSVersion.Platform == PlatformID.Unix)
+			{
+				Process.Start("xdg-open", "https://support.example/creator");
+			}
+			else
+			{
+				Process.Start("https://support.example/creator");
+			}
 		}
 	}
 }
