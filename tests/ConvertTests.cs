@@ -194,6 +194,16 @@ namespace MangaZip.Tests
         }
 
         [Fact]
+        public void ParentFolderNameLeadsTheFileName()
+        {
+            using (var form = OpenWith("chkAddPName"))
+            {
+                FormHelper.Convert(form);
+            }
+            Assert.Equal(new[] { "froma.zip", "fromb.zip" }, Directory.GetFiles(to).Select(Path.GetFileName).OrderBy(n => n));
+        }
+
+        [Fact]
         public void SkipLeavesAnExistingArchiveUntouched()
         {
             Directory.CreateDirectory(to);

@@ -147,6 +147,20 @@ namespace MangaZip.Tests
         }
 
         [Fact]
+        public void ProgressMovesInTheBarAndTheTaskList()
+        {
+            var bar = form.Find<ProgressBar>("pgb");
+            StartLongConversion();
+            Assert.Equal(41, bar.Maximum);
+            FormHelper.PumpUntil(() => bar.Value > 1);
+            var tasks = form.Find<ListBox>("lstTask");
+            FormHelper.PumpUntil(() => tasks.Items.Cast<TaskData>().Any(t => t.progress > 0));
+            FormHelper.WaitForBack(form);
+            Assert.Equal(0, bar.Value);
+            Assert.Equal(40, tasks.Items.Cast<TaskData>().Count(t => t.message.EndsWith(".zip Finished")));
+        }
+
+        [Fact]
         public void CancelStopsTheConversionAndBackReturnsToTheSettings()
         {
             StartLongConversion();
