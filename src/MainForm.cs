@@ -25,6 +25,7 @@ namespace MangaZip
 		ProgressBar pgb;
 
 		Thread thread;
+		CancellationTokenSource cancel;
 
 		public MainForm()
 		{
@@ -306,6 +307,7 @@ namespace MangaZip
 			}
 			catch (UnauthorizedAccessException)
 			{
+				result.Remove(dir);
 				return true;
 			}
 
@@ -360,6 +362,7 @@ namespace MangaZip
 			destpath = destpath.TrimEnd(Path.DirectorySeparatorChar) + ps;
 
 			thread = new Thread(CreateThread);
+			cancel = new CancellationTokenSource();
 			var p = new ConvParam()
 			{
 				org = orgpath,
@@ -376,7 +379,8 @@ namespace MangaZip
 				defenc = chkUseDefEnc.Checked,
 				arczip = chkZipArc.Checked,
 				filenum = chkFileNum.Checked,
-				threads = (int)numThread.Value
+				threads = (int)numThread.Value,
+				token = cancel.Token
 			};
 			thread.Start(p);
 		}
@@ -398,6 +402,7 @@ namespace MangaZip
 			public bool addparent;
 			public bool filenum;
 			public int threads;
+			public CancellationToken token;
 		}
 
 		private class FileData : IComparer<FileData>
@@ -449,6 +454,7 @@ namespace MangaZip
 
 				var popt = new ParallelOptions();
 				popt.MaxDegreeOfParallelism = p.threads;
+				popt.CancellationToken = p.token;
 
 				Directory.CreateDirectory(p.dest);
 
@@ -473,6 +479,7 @@ namespace MangaZip
 						task.icon = Properties.Resources.img_finish;
 						task.message = string.Format(Properties.Resources.str_NoFile, s);
 						lstTask.RefreshLine(task);
+						SetProgressVal(Interlocked.Increment(ref n));
 						return;
 					}
 
@@ -525,6 +532,7 @@ namespace MangaZip
 						task.progress = -1;
 						task.icon = Properties.Resources.img_finish;
 						task.message = Path.GetFileName(epubpath) + " : " + Properties.Resources.str_Skipped;
+						lstTask.RefreshLine(task);
 						return;
 					}
 					Directory.CreateDirectory(Path.GetDirectoryName(epubpath));
@@ -545,6 +553,15 @@ namespace MangaZip
 				// Mono's Parallel.ForEach hands the abort of Cancel on wrapped in another exception
 				// and ends the abort there, so the thread leaves here as the abort would have.
 				return;
+			}
+			catch (Exception ex)
+			{
+				// A failure outside the archives' own catches, such as a destination that can't be made,
+				// ends the conversion with an error line.
+				var task = lstTask.AppendTask(Properties.Resources.img_error);
+				task.progress = -1;
+				task.message = ex.Message;
+				lstTask.RefreshLine(task);
 			}
 
 			SetProgressVal(0);
@@ -573,6 +590,7 @@ namespace MangaZip
 
 				foreach (var f in ifiles)
 				{
+					cp.token.ThrowIfCancellationRequested();
 					task.progress = (i - 1) * 1000 / cnt;
 					lstTask.RefreshLine(task);
 
@@ -639,6 +657,7 @@ namespace MangaZip
 
 				foreach (var f in ifiles)
 				{
+					cp.token.ThrowIfCancellationRequested();
 					task.progress = (i - 1) * 1000 / cnt;
 					lstTask.RefreshLine(task);
 
@@ -678,6 +697,8 @@ namespace MangaZip
 			{
 				thread.Abort();
 				thread.Join();
+				// The Parallel.ForEach workers are not the aborted thread: they stop at their next page.
+				cancel.Cancel();
 				thread = null;
 			}
 			pnlConfig.Visible = true;
@@ -831,7 +852,7 @@ namespace MangaZip
 				dirname = dir.Substring(i + 1);
 
 				i--;
-				var j = dir.LastIndexOf(Path.DirectorySeparatorChar, i - 1);
+				var j = (i > 0) ? dir.LastIndexOf(Path.DirectorySeparatorChar, i - 1) : -1;
 				if (j != -1)
 				{
 					pdirname = dir.Substring(j + 1, i - j);

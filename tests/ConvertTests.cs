@@ -204,6 +204,19 @@ namespace MangaZip.Tests
         }
 
         [Fact]
+        public void DestinationThatCannotBeMadeEndsWithAnErrorLine()
+        {
+            var file = Path.Combine(root, "file");
+            File.WriteAllText(file, "not a folder");
+            using (var form = OpenWith())
+            {
+                form.Find<TextBox>("txtTo").Text = Path.Combine(file, "to");
+                FormHelper.Convert(form);
+                Assert.Contains(file, form.Find<ListBox>("lstTask").Items.Cast<TaskData>().Single().message);
+            }
+        }
+
+        [Fact]
         public void SkipLeavesAnExistingArchiveUntouched()
         {
             Directory.CreateDirectory(to);

@@ -38,15 +38,15 @@ namespace MangaZip.Tests
             return Directory.CreateDirectory(Path.Combine(root, name)).FullName;
         }
 
-        // A tree of many folders with pages that do not deflate well, so that converting it takes a while.
-        string LongTree()
+        // A tree of folders with pages that do not deflate well, so that converting it takes a while.
+        string LongTree(int folders, int pages)
         {
             var random = new Random(7);
             var page = new byte[1 << 20];
-            for (var i = 0; i < 40; i++)
+            for (var i = 0; i < folders; i++)
             {
                 var dir = Folder(Path.Combine("long", "vol" + i.ToString("00")));
-                for (var p = 0; p < 3; p++)
+                for (var p = 0; p < pages; p++)
                 {
                     random.NextBytes(page);
                     File.WriteAllBytes(Path.Combine(dir, p + ".jpg"), page);
@@ -60,9 +60,15 @@ namespace MangaZip.Tests
             return Directory.Exists(Path.Combine(root, "out")) ? Directory.GetFiles(Path.Combine(root, "out")).Length : 0;
         }
 
-        void StartLongConversion()
+        // Each archive's name and length.
+        string Written()
         {
-            from.Text = LongTree();
+            return string.Join(" ", Directory.GetFiles(Path.Combine(root, "out")).OrderBy(f => f).Select(f => f + "=" + new FileInfo(f).Length));
+        }
+
+        void StartLongConversion(int folders = 40, int pages = 3)
+        {
+            from.Text = LongTree(folders, pages);
             to.Text = Path.Combine(root, "out");
             form.Find<RadioButton>("rdoCompAll").Checked = true;
             form.Find<Button>("btnConvert").PerformClick();
@@ -152,7 +158,7 @@ namespace MangaZip.Tests
             var bar = form.Find<ProgressBar>("pgb");
             StartLongConversion();
             Assert.Equal(41, bar.Maximum);
-            FormHelper.PumpUntil(() => bar.Value > 1);
+            FormHelper.PumpUntil(() => bar.Value == bar.Maximum);
             var tasks = form.Find<ListBox>("lstTask");
             FormHelper.PumpUntil(() => tasks.Items.Cast<TaskData>().Any(t => t.progress > 0));
             FormHelper.WaitForBack(form);
@@ -163,17 +169,23 @@ namespace MangaZip.Tests
         [Fact]
         public void CancelStopsTheConversionAndBackReturnsToTheSettings()
         {
-            StartLongConversion();
+            form.Find<NumericUpDown>("numThread").Value = 2;
+            StartLongConversion(4, 12);
             // Cancel while the conversion is at work rather than waiting on the window.
             var worker = (Thread)typeof(MainForm).GetField("thread", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
             FormHelper.PumpUntil(() => (worker.ThreadState & System.Threading.ThreadState.WaitSleepJoin) == 0);
             form.Find<Button>("btnCancel").PerformClick();
             Assert.True(form.Find<Panel>("pnlConfig").Visible);
             Assert.False(form.Find<TaskControl>("ctrlTask").Visible);
-            var written = Archives();
-            Thread.Sleep(1000);
-            Assert.Equal(written, Archives());
-            Assert.True(written < 40);
+            // A page that was being written at Cancel may still be finished; nothing after it, so the
+            // archives begun stay short of their 12 pages.
+            var settled = DateTime.Now.AddMilliseconds(500);
+            FormHelper.PumpUntil(() => DateTime.Now > settled);
+            var written = Written();
+            settled = DateTime.Now.AddSeconds(1);
+            FormHelper.PumpUntil(() => DateTime.Now > settled);
+            Assert.Equal(written, Written());
+            Assert.All(Directory.GetFiles(Path.Combine(root, "out")), f => Assert.True(new FileInfo(f).Length < 12 << 20));
 
             from.Text = Folder("empty");
             FormHelper.Convert(form);
