@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.IO.Compression;
 using System.Runtime.InteropServices;
+using System.Security;
 using System.Security.Cryptography;
 using System.Text;
 using System.Diagnostics;
@@ -522,7 +523,7 @@ namespace MangaZip
 						}
 					}
 
-					var epubpath = p.dest + s.Substring(p.org.Length) + ((p.filetype == FileType.ePub) ? ".epub" : ".zip");
+					var epubpath = p.dest + (s == p.org ? dirname : s.Substring(p.org.Length)) + ((p.filetype == FileType.ePub) ? ".epub" : ".zip");
 					if (p.addparent && pdirname != null)
 					{
 						epubpath = Path.GetDirectoryName(epubpath) + Path.DirectorySeparatorChar + pdirname + Path.GetFileName(epubpath);
@@ -640,7 +641,7 @@ namespace MangaZip
 				e.WriteZipData("META-INF/container.xml", Properties.Resources.xml_container, comp_ncx, false);
 				var id = WriteMetaData(EpubEncryptoType.None, comp_ncx, e, title, type, cp.lang, ifiles);
 
-				var indexncx = string.Format(Properties.Resources.ncx_index, cp.lang, id, title);
+				var indexncx = string.Format(Properties.Resources.ncx_index, cp.lang, id, SecurityElement.Escape(title));
 				e.WriteZipData("contents/index.ncx", indexncx, comp_ncx, false);
 
 				e.WriteZipData("contents/style.css", Properties.Resources.css_style, comp_ncx, false);
@@ -658,10 +659,15 @@ namespace MangaZip
 				foreach (var f in ifiles)
 				{
 					cp.token.ThrowIfCancellationRequested();
+					// WriteMetaData lists images alone, so only they get a page.
+					if (!IsGraphicFile(f.fullpath, false))
+					{
+						continue;
+					}
 					task.progress = (i - 1) * 1000 / cnt;
 					lstTask.RefreshLine(task);
 
-					var html = string.Format(Properties.Resources.xhtml_page, f.filename, i);
+					var html = string.Format(Properties.Resources.xhtml_page, SecurityElement.Escape(f.filename), i);
 					e.WriteZipData("contents/page" + i + ".html", html, comp_ncx, false);
 
 					var data = File.ReadAllBytes(f.fullpath);
@@ -734,11 +740,11 @@ namespace MangaZip
 				"<?xml version=\"1.0\" encoding=\"UTF-8\" ?>\n" +
 				"<package xmlns=\"http://www.idpf.org/2007/opf\" version=\"2.0\" unique-identifier=\"guid\">\n" +
 				"<metadata xmlns:dc=\"http://purl.org/dc/elements/1.1/\" xmlns:opf=\"http://www.idpf.org/2007/opf\">\n" +
-				"<dc:title>" + title + "</dc:title>\n"
+				"<dc:title>" + SecurityElement.Escape(title) + "</dc:title>\n"
 			);
 			if (!string.IsNullOrEmpty(type))
 			{
-				map.Append("<dc:type>" + type + "</dc:type>\n");
+				map.Append("<dc:type>" + SecurityElement.Escape(type) + "</dc:type>\n");
 			}
 			map.Append(
 				"<dc:identifier id=\"guid\" opf:scheme=\"GUID\">" + uuid + "</dc:identifier>\n" +
@@ -771,7 +777,7 @@ namespace MangaZip
 					continue;
 				}
 
-				map.AppendFormat("<item id=\"img{0}\" href=\"{1}\" media-type=\"{2}\" />\n", i, f.filename, media);
+				map.AppendFormat("<item id=\"img{0}\" href=\"{1}\" media-type=\"{2}\" />\n", i, SecurityElement.Escape(f.filename), media);
 				map.AppendFormat("<item id=\"page{0}\" href=\"page{0}.html\" media-type=\"application/xhtml+xml\" />\n", i);
 				i++;
 			}

@@ -85,6 +85,8 @@ namespace MangaZip.Tests
         [Fact]
         public void ZipHasOneArchivePerImageFolderSortedRenumberedAndDeflated()
         {
+            // A page right in the source folder goes into an archive named after that folder.
+            File.WriteAllBytes(Path.Combine(from, "cover.png"), Page("cover"));
             using (var form = OpenWith("rdoCompAll", "chkFileNum"))
             {
                 FormHelper.Convert(form);
@@ -100,7 +102,7 @@ namespace MangaZip.Tests
                         Assert.All(zip.Entries, e => Assert.True(e.CompressedLength < e.Length));
                     }
                 }
-                Assert.Equal(new[] { "a.zip", "b.zip" }, Directory.GetFiles(to).Select(Path.GetFileName).OrderBy(n => n));
+                Assert.Equal(new[] { "a.zip", "b.zip", "from.zip" }, Directory.GetFiles(to).Select(Path.GetFileName).OrderBy(n => n));
 
                 var lines = form.Find<ListBox>("lstTask").Items.Cast<TaskData>().Select(t => t.message).ToList();
                 Assert.Contains("a.zip Finished", lines);
@@ -151,9 +153,12 @@ namespace MangaZip.Tests
         [Fact]
         public void EpubHoldsContainerPackageIndexAndPages()
         {
-            using (var form = OpenWith("rdoTypeEPub", "rdoCateDefine"))
+            // Names with '&' in them: the folder (the title), the category and a page.
+            Directory.Move(Path.Combine(from, "b"), Path.Combine(from, "b & c"));
+            File.Move(Path.Combine(from, "b & c", "p1.gif"), Path.Combine(from, "b & c", "p&1.gif"));
+            using (var form = OpenWith("rdoTypeEPub", "rdoCateDefine", "rdoCompAll"))
             {
-                form.Find<TextBox>("txtCate").Text = "Comics";
+                form.Find<TextBox>("txtCate").Text = "Comics & more";
                 form.Find<TextBox>("txtLang").Text = "en";
                 FormHelper.Convert(form);
             }
@@ -172,7 +177,7 @@ namespace MangaZip.Tests
                 XNamespace dc = "http://purl.org/dc/elements/1.1/", opf = "http://www.idpf.org/2007/opf";
                 var package = xml("contents/metadata.opf");
                 Assert.Equal("a", package.Descendants(dc + "title").Single().Value);
-                Assert.Equal("Comics", package.Descendants(dc + "type").Single().Value);
+                Assert.Equal("Comics & more", package.Descendants(dc + "type").Single().Value);
                 Assert.Equal("en", package.Descendants(dc + "language").Single().Value);
                 var hrefs = package.Descendants(opf + "item").Select(e => (string)e.Attribute("href")).ToList();
                 Assert.Equal(new[] { "index.ncx", "style.css", "p1.gif", "page1.html", "p10.jpg", "page2.html", "p2.png", "page3.html" }, hrefs);
@@ -190,6 +195,14 @@ namespace MangaZip.Tests
                     Assert.Equal(Source("a", images[i]), Read(epub.GetEntry("contents/" + images[i])));
                 }
                 Assert.NotNull(epub.GetEntry("contents/style.css"));
+            }
+
+            using (var epub = new ZipArchive(File.OpenRead(Path.Combine(to, "b & c.epub"))))
+            {
+                Func<string, XDocument> xml = name => XDocument.Parse(Encoding.UTF8.GetString(Read(epub.GetEntry(name))));
+                Assert.Equal("b & c", xml("contents/metadata.opf").Descendants().Single(e => e.Name.LocalName == "title").Value);
+                Assert.Equal("b & c", xml("contents/index.ncx").Descendants().Single(e => e.Name.LocalName == "docTitle").Value);
+                Assert.Equal("p&1.gif", (string)xml("contents/page1.html").Descendants().Single(e => e.Name.LocalName == "img").Attribute("src"));
             }
         }
 
