@@ -197,10 +197,10 @@ namespace MangaZip
         private byte ZEncode(uint[] keys, byte n)
         {
             ushort temp = (ushort)((keys[2] & 0xffff) | 2);
-            byte _n = (byte)((temp * (temp ^ 1)) >> 8);
+            byte keystream = (byte)((temp * (temp ^ 1)) >> 8);
 
             UpdateKeys(keys, n);
-            return (byte)(_n ^ n);
+            return (byte)(keystream ^ n);
         }
         /// <summary>
         /// Encrypts in place, carrying the key state from byte to byte. keys must be the state left
@@ -267,7 +267,7 @@ namespace MangaZip
                 madever = 20,
                 needver = 20,
                 option = (ushort)(defenc ? 0 : 0x800),
-                comptype = (ushort)(compress ? 8 : 0),
+                comptype = (ushort)(compress ? Z_DEFLATED : 0),
                 filetime = GetDosTime(ctime.Hour, ctime.Minute, ctime.Second),
                 filedate = GetDosDate(ctime.Year, ctime.Month, ctime.Day),
                 crc32 = GetCRC32(buffer),
@@ -298,7 +298,7 @@ namespace MangaZip
 
                         // Encrypting the header advances keys, and that state then carries on into
                         // the data.
-                        crypt_header[i] = ZEncode(keys, (byte)crypt_header[i]);
+                        crypt_header[i] = ZEncode(keys, crypt_header[i]);
                     }
                 }
             }
@@ -322,7 +322,7 @@ namespace MangaZip
                     // empty buffer becomes one zero-length chunk with Z_FINISH.
                     do
                     {
-                        uint dwUnComp = dwUncompLeft < zbufsize ? (uint)dwUncompLeft : zbufsize;
+                        uint dwUnComp = dwUncompLeft < zbufsize ? dwUncompLeft : zbufsize;
                         Marshal.Copy(buffer, (int)dwOffset, (IntPtr)pin, (int)dwUnComp);
                         zs.next_in = pin;
                         zs.avail_in = dwUnComp;
@@ -421,7 +421,7 @@ namespace MangaZip
         public void Flush()
         {
             // The central directory starts here, right after the last entry's data.
-            var p1 = (uint)(strm.Position);
+            var dirpos = (uint)(strm.Position);
             var w = new BinaryWriter(strm);
 
             foreach (var h in headers)
@@ -446,7 +446,7 @@ namespace MangaZip
                 w.Write(h.filename);
             }
 
-            uint hsize = (uint)(strm.Position) - p1;
+            uint hsize = (uint)(strm.Position) - dirpos;
             // End record: both disk numbers are 0, then the entry count for this disk and in
             // total, the directory size and offset, and a zero-length comment. Counts are 16-bit
             // and offsets are 32-bit.
@@ -455,8 +455,8 @@ namespace MangaZip
             w.Write((ushort)0);
             w.Write((ushort)(headers.Count));
             w.Write((ushort)(headers.Count));
-            w.Write((uint)hsize);
-            w.Write((uint)p1);
+            w.Write(hsize);
+            w.Write(dirpos);
             w.Write((ushort)0);
 
             // Frees zlib's state, so WriteZipData must not be called after this.
