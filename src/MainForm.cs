@@ -139,8 +139,7 @@ namespace MangaZip
 				return;
 			}
 
-			var ps = "" + Path.DirectorySeparatorChar;
-			var fp = dlg.SelectedPath.TrimEnd(Path.DirectorySeparatorChar) + ps;
+			var fp = dlg.SelectedPath.TrimEnd(Path.DirectorySeparatorChar) + Path.DirectorySeparatorChar;
 
 			if (sender == btnFrom)
 			{
@@ -358,9 +357,8 @@ namespace MangaZip
 			ctrlTask.Visible = true;
 			pnlConfig.Visible = false;
 
-			var ps = "" + Path.DirectorySeparatorChar;
-			orgpath = orgpath.TrimEnd(Path.DirectorySeparatorChar) + ps;
-			destpath = destpath.TrimEnd(Path.DirectorySeparatorChar) + ps;
+			orgpath = orgpath.TrimEnd(Path.DirectorySeparatorChar) + Path.DirectorySeparatorChar;
+			destpath = destpath.TrimEnd(Path.DirectorySeparatorChar) + Path.DirectorySeparatorChar;
 
 			thread = new Thread(CreateThread);
 			cancel = new CancellationTokenSource();
@@ -459,14 +457,13 @@ namespace MangaZip
 
 				Directory.CreateDirectory(p.dest);
 
-				Parallel.ForEach(dirlist, popt, (s, pls) =>
+				Parallel.ForEach(dirlist, popt, (dir, pls) =>
 				{
 					var task = lstTask.AppendTask(Properties.Resources.img_prog);
 					SetProgressText(task, Properties.Resources.str_SortFiles);
 
-					var fs = Directory.GetFiles(s);
 					var files = new List<FileData>();
-					foreach (var f in fs)
+					foreach (var f in Directory.GetFiles(dir))
 					{
 						if (IsGraphicFile(f, p.arczip))
 						{
@@ -478,7 +475,7 @@ namespace MangaZip
 					{
 						task.progress = -1;
 						task.icon = Properties.Resources.img_finish;
-						task.message = string.Format(Properties.Resources.str_NoFile, s);
+						task.message = string.Format(Properties.Resources.str_NoFile, dir);
 						lstTask.RefreshLine(task);
 						SetProgressVal(Interlocked.Increment(ref n));
 						return;
@@ -488,27 +485,25 @@ namespace MangaZip
 
 					if (p.filenum)
 					{
-						var n2 = files.Count;
-						var l = 0;
-						while (n2 > 0)
+						var rest = files.Count;
+						var digits = 0;
+						while (rest > 0)
 						{
-							n2 /= 10;
-							l++;
+							rest /= 10;
+							digits++;
 						}
 						var num = 1;
-						var fmt = string.Format("{{0:{0}}}", new string('0', l));
+						var fmt = string.Format("{{0:{0}}}", new string('0', digits));
 						foreach (var f in files)
 						{
 							f.filename = string.Format(fmt, num++) + Path.GetExtension(f.fullpath);
 						}
 					}
 
-					var cur = Interlocked.Increment(ref n);
-					SetProgressVal(cur);
+					SetProgressVal(Interlocked.Increment(ref n));
 
 					string dirname, pdirname;
 					SplitDir(Path.GetDirectoryName(files[0].fullpath), out dirname, out pdirname);
-					var title = dirname;
 
 					var type = string.Empty;
 					if (p.filetype == FileType.ePub)
@@ -523,28 +518,28 @@ namespace MangaZip
 						}
 					}
 
-					var epubpath = p.dest + (s == p.org ? dirname : s.Substring(p.org.Length)) + ((p.filetype == FileType.ePub) ? ".epub" : ".zip");
+					var arcpath = p.dest + (dir == p.org ? dirname : dir.Substring(p.org.Length)) + ((p.filetype == FileType.ePub) ? ".epub" : ".zip");
 					if (p.addparent && pdirname != null)
 					{
-						epubpath = Path.GetDirectoryName(epubpath) + Path.DirectorySeparatorChar + pdirname + Path.GetFileName(epubpath);
+						arcpath = Path.GetDirectoryName(arcpath) + Path.DirectorySeparatorChar + pdirname + Path.GetFileName(arcpath);
 					}
-					if (!p.overwrite && File.Exists(epubpath))
+					if (!p.overwrite && File.Exists(arcpath))
 					{
 						task.progress = -1;
 						task.icon = Properties.Resources.img_finish;
-						task.message = Path.GetFileName(epubpath) + " : " + Properties.Resources.str_Skipped;
+						task.message = Path.GetFileName(arcpath) + " : " + Properties.Resources.str_Skipped;
 						lstTask.RefreshLine(task);
 						return;
 					}
-					Directory.CreateDirectory(Path.GetDirectoryName(epubpath));
+					Directory.CreateDirectory(Path.GetDirectoryName(arcpath));
 
 					if (p.filetype == FileType.ePub)
 					{
-						CreateEpubFile(task, p, epubpath, title, type, files);
+						CreateEpubFile(task, p, arcpath, dirname, type, files);
 					}
 					else
 					{
-						CreateZipFile(task, p, epubpath, files);
+						CreateZipFile(task, p, arcpath, files);
 					}
 				});
 			}
@@ -582,7 +577,7 @@ namespace MangaZip
 				fs = new FileStream(zippath, FileMode.Create, FileAccess.Write);
 
 				var filename = Path.GetFileName(zippath);
-				var z = new ZipFile(fs, cp.defenc, cp.password);
+				var zip = new ZipFile(fs, cp.defenc, cp.password);
 
 				var i = 1;
 				var cnt = ifiles.Count;
@@ -601,10 +596,10 @@ namespace MangaZip
 						enc = true;
 					}
 					var data = File.ReadAllBytes(f.fullpath);
-					z.WriteZipData(f.filename, data, cp.compress == CompressType.All, enc);
+					zip.WriteZipData(f.filename, data, cp.compress == CompressType.All, enc);
 					i++;
 				}
-				z.Flush();
+				zip.Flush();
 
 				task.icon = Properties.Resources.img_finish;
 				task.progress = -1;
@@ -633,18 +628,18 @@ namespace MangaZip
 			try
 			{
 				fs = new FileStream(epubpath, FileMode.Create, FileAccess.Write);
-				var e = new ZipFile(fs, cp.defenc, null);
-				var comp_ncx = (cp.compress != CompressType.None);
+				var zip = new ZipFile(fs, cp.defenc, null);
+				var comp_txt = (cp.compress != CompressType.None);
 
-				e.WriteZipData("mimetype", Encoding.ASCII.GetBytes("application/epub+zip"), comp_ncx, false);
+				zip.WriteZipData("mimetype", Encoding.ASCII.GetBytes("application/epub+zip"), comp_txt, false);
 				SetProgressText(task, Properties.Resources.str_WriteManifest);
-				e.WriteZipData("META-INF/container.xml", Properties.Resources.xml_container, comp_ncx, false);
-				var id = WriteMetaData(EpubEncryptoType.None, comp_ncx, e, title, type, cp.lang, ifiles);
+				zip.WriteZipData("META-INF/container.xml", Properties.Resources.xml_container, comp_txt, false);
+				var id = WriteMetaData(EpubEncryptoType.None, comp_txt, zip, title, type, cp.lang, ifiles);
 
 				var indexncx = string.Format(Properties.Resources.ncx_index, cp.lang, id, SecurityElement.Escape(title));
-				e.WriteZipData("contents/index.ncx", indexncx, comp_ncx, false);
+				zip.WriteZipData("contents/index.ncx", indexncx, comp_txt, false);
 
-				e.WriteZipData("contents/style.css", Properties.Resources.css_style, comp_ncx, false);
+				zip.WriteZipData("contents/style.css", Properties.Resources.css_style, comp_txt, false);
 
 				var filename = Path.GetFileName(epubpath);
 				if (!string.IsNullOrEmpty(type))
@@ -668,13 +663,13 @@ namespace MangaZip
 					lstTask.RefreshLine(task);
 
 					var html = string.Format(Properties.Resources.xhtml_page, SecurityElement.Escape(f.filename), i);
-					e.WriteZipData("contents/page" + i + ".html", html, comp_ncx, false);
+					zip.WriteZipData("contents/page" + i + ".html", html, comp_txt, false);
 
 					var data = File.ReadAllBytes(f.fullpath);
-					e.WriteZipData("contents/" + f.filename, data, cp.compress == CompressType.All, false);
+					zip.WriteZipData("contents/" + f.filename, data, cp.compress == CompressType.All, false);
 					i++;
 				}
-				e.Flush();
+				zip.Flush();
 
 				task.icon = Properties.Resources.img_finish;
 				task.progress = -1;
@@ -796,9 +791,9 @@ namespace MangaZip
 			return uuid;
 		}
 
-		void WriteEncryptFiles(CompressType encrypt, bool comp_txt, ZipFile zip, List<FileData> files)
+		void WriteEncryptFiles(EpubEncryptoType encrypt, bool comp_txt, ZipFile zip, List<FileData> files)
 		{
-			if (encrypt == CompressType.None)
+			if (encrypt == EpubEncryptoType.None)
 			{
 				return;
 			}
@@ -815,7 +810,7 @@ namespace MangaZip
 			string refAfter = "\"/>\n";
 			foreach (var f in files)
 			{
-				if (encrypt == CompressType.All)
+				if (encrypt == EpubEncryptoType.All)
 				{
 					sb.Append(refBef + f.filename + refAfter);
 				}
@@ -824,8 +819,7 @@ namespace MangaZip
 			}
 			sb.Append(suffix);
 
-			var data = sb.ToString();
-			zip.WriteZipData("META-INF/encryption.xml", data, comp_txt, false);
+			zip.WriteZipData("META-INF/encryption.xml", sb.ToString(), comp_txt, false);
 		}
 
 		#endregion
