@@ -21,8 +21,7 @@ namespace MangaZip
             // until that call finishes.
             if (btnCancel.InvokeRequired)
             {
-                SetCancelButtonTextHandler fd = new SetCancelButtonTextHandler(SetCancelButtonText);
-                this.btnCancel.Invoke(fd, new object[] { text }); 
+                this.btnCancel.Invoke(new SetCancelButtonTextHandler(SetCancelButtonText), new object[] { text });
             }
             else
             {
