@@ -1,5 +1,5 @@
 /*
- * Jobs 4, 5 and 6: a folder tree converts to ZIP, encrypted ZIP and ePub through the main window,
+ * A folder tree converts to ZIP, encrypted ZIP and ePub through the main window,
  * and an existing archive is left alone when skipping is chosen.
  */
 using System;

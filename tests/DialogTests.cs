@@ -1,5 +1,5 @@
 /*
- * Jobs 2, 3, 7, 9, 10 and 11: browsing, dropping a folder, the input checks, cancel and back,
+ * Browsing, dropping a folder, the input checks, cancel and back,
  * closing during a conversion, and the donate picture, each through the main window.
  */
 using System;

@@ -1,5 +1,5 @@
 /*
- * Job 1: the main window opens with its settings panel laid out and its options wired.
+ * The main window opens with its settings panel laid out and its options wired.
  */
 using System;
 using System.Drawing;
